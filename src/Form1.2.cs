@@ -572,6 +572,11 @@ namespace Lottery_C_Sharp
             }
         }
 
+        public void openResultsFolder(string folder)
+        {
+            Process.Start("explorer.exe", folder);
+        }
+
         // ------------------------------------------------------------
         // end of routines
 

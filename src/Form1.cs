@@ -10,6 +10,11 @@ namespace Lottery_C_Sharp
     /// </summary>
 	public partial class Form1 : System.Windows.Forms.Form
 	{
+		public Form1()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Runs the analysis chosen in comboBox2 for the game named in comboBox1, passing the
 		/// prize-share text from comboBox4. Does nothing beyond the message when either required
