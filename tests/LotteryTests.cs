@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -27,6 +29,26 @@ namespace Lottery_C_Sharp.Tests
             }
         }
 
+        // Three Powerball draws: 1 in all, 2 and 3 in two, 4 to 11 once; gameball 2 twice, 1 once.
+        static readonly string[] draws = { "2024-01-02,1,2,3,4,5,1", "2024-01-05,1,2,3,6,7,2", "2024-01-09,1,8,9,10,11,2" };
+
+        Powerball powerball()
+        {
+            data("Powerball", draws);
+            return new Powerball(form);
+        }
+
+        // Runs the option for the game as the window does and returns the messages shown.
+        List<string> run(Game g, string option, params string[] answers)
+        {
+            return Dialogs.Run(() => form.do_options(g is OzLotto ? "Australian Oz Lotto" : "USA Powerball", option, "Run the option", g.outputFolderGame, g), answers);
+        }
+
+        static string[] results(Game g, string file)
+        {
+            return File.ReadAllLines(g.outputFolderGame + file);
+        }
+
         [Fact]
         public void run_with_nothing_chosen_asks_for_a_game_and_an_option()
         {
@@ -52,6 +74,111 @@ namespace Lottery_C_Sharp.Tests
             File.Delete(g.outputFolderGame + "numbersranks.txt");
             var shown = Dialogs.Run(() => form.do_options("EuroJackpot", "Numbers Ranks", "Open the last results", g.outputFolderGame, g));
             Assert.Equal(new[] { "This option hasn't been run yet.\r\n\r\nSelect 'Run the option'." }, shown);
+        }
+
+        [Fact]
+        public void find_sorted_totals_orders_the_last_draws_totals()
+        {
+            var g = powerball();
+            Assert.Empty(run(g, "Find Sorted Totals", "2"));
+            string[] lines = results(g, "sortnums.txt");
+            Assert.Equal("Powerball: totals of the last 2 draws", lines[0]);
+            Assert.Equal(new[] { "1\t2", "2\t1", "3\t1", "6\t1" }, lines.Skip(1).Take(4));
+            Assert.Equal("4\t0", lines[10]);
+            Assert.Equal(70, lines.Length);
+        }
+
+        [Fact]
+        public void find_sorted_totals_refuses_a_count_out_of_range()
+        {
+            var g = powerball();
+            File.Delete(g.outputFolderGame + "sortnums.txt");
+            foreach (string answer in new[] { "", "0", "4", "two" })
+            {
+                Assert.Equal(new[] { "Enter a whole number from 1 to 3." }, run(g, "Find Sorted Totals", answer));
+            }
+            Assert.False(File.Exists(g.outputFolderGame + "sortnums.txt"));
+        }
+
+        [Fact]
+        public void dates_shows_the_count_and_the_first_and_last_draw()
+        {
+            string shown = run(powerball(), "Dates, Draws, and Numbers").Single();
+            Assert.Equal("3 draws.\r\n\r\nFirst draw: 2024-01-02   1, 2, 3, 4, 5   1\r\nLast draw: 2024-01-09   1, 8, 9, 10, 11   2", shown);
+        }
+
+        [Fact]
+        public void update_appends_a_valid_draw()
+        {
+            var g = powerball();
+            Assert.Equal(new[] { "The draw was added. The file now holds 4 draws." }, run(g, "Update Numbers", "2024-01-12, 5,6,7,8,9,3"));
+            Assert.Equal("2024-01-12, 5,6,7,8,9,3", File.ReadAllLines(Path.Combine(dataFolder, "Powerball.txt"))[3]);
+            Assert.Equal("4 draws.", run(new Powerball(form), "Dates, Draws, and Numbers").Single().Split('\r')[0]);
+        }
+
+        [Fact]
+        public void update_refuses_an_invalid_draw_and_ignores_an_empty_one()
+        {
+            var g = powerball();
+            string[] refused = { "2024-01-12,5,6,7,8,70,3", "2024-01-12,5,6,7,8,3", "2024-01-12,5,6,7,8,8,3", "2024-01-12,5,6,7,8,9,27", "2024-13-12,5,6,7,8,9,3" };
+            foreach (string answer in refused)
+            {
+                Assert.Equal(new[] { "This is not a valid entry: " + answer }, run(g, "Update Numbers", answer));
+            }
+            Assert.Empty(run(g, "Update Numbers", ""));
+            Assert.Equal(draws, File.ReadAllLines(Path.Combine(dataFolder, "Powerball.txt")));
+        }
+
+        [Fact]
+        public void numbers_analysis_counts_every_number()
+        {
+            var g = powerball();
+            run(g, "Numbers Analysis");
+            string[] lines = results(g, "numbersanalysis.txt");
+            Assert.Equal(70, lines.Length);
+            Assert.Equal(new[] { "1\t3\t100.00\t0", "2\t2\t66.67\t1" }, lines.Skip(1).Take(2));
+            Assert.Equal("4\t1\t33.33\t2", lines[4]);
+            Assert.Equal("69\t0\t0.00\t-", lines[69]);
+        }
+
+        [Fact]
+        public void gameball_analysis_counts_every_gameball_and_not_for_oz_lotto()
+        {
+            var g = powerball();
+            run(g, "Gameball Analysis");
+            string[] lines = results(g, "gameballanalysis.txt");
+            Assert.Equal(27, lines.Length);
+            Assert.Equal(new[] { "1\t1\t33.33\t2", "2\t2\t66.67\t0", "3\t0\t0.00\t-" }, lines.Skip(1).Take(3));
+            Assert.Equal(new[] { "There is no Gameball Analysis for this game" }, run(new OzLotto(form), "Gameball Analysis"));
+        }
+
+        [Fact]
+        public void numbers_ranks_share_ranks_for_equal_counts()
+        {
+            var g = powerball();
+            run(g, "Numbers Ranks");
+            string[] lines = results(g, "numbersranks.txt");
+            Assert.Equal(69, lines.Length);
+            Assert.Equal(new[] { "1\t1\t3", "2\t2\t2", "2\t3\t2", "4\t4\t1" }, lines.Take(4));
+            Assert.Equal("12\t12\t0", lines[11]);
+        }
+
+        [Fact]
+        public void numbers_ranks_averages_newest_first()
+        {
+            var g = powerball();
+            run(g, "Numbers Ranks Averages");
+            Assert.Equal(new[] { "2024-01-09\t1,8,9,10,11\t3.40", "2024-01-05\t1,2,3,6,7\t2.60", "2024-01-02\t1,2,3,4,5\t2.60", "Average of all draws\t\t2.87" }, results(g, "numbersranksaverages.txt"));
+        }
+
+        [Fact]
+        public void matching_combinations_counts_pairs()
+        {
+            var g = powerball();
+            Assert.StartsWith("The pairs are in matchestotals.txt", run(g, "Matching Combinations").Single());
+            Assert.Equal(new[] { "1-2\t2", "1-3\t2", "2-3\t2", "1-4\t1" }, results(g, "matchestotals.txt").Take(4));
+            Assert.Equal(new[] { "1-2\t2", "1-3\t2", "1-4\t1" }, results(g, "matchesnumbers.txt").Take(3));
+            Assert.Equal(27, results(g, "matchesnumbers.txt").Length);
         }
     }
 }
