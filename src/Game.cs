@@ -26,6 +26,8 @@ namespace Lottery_C_Sharp
         // Find Sorted Totals: the draws totalled, each number's total and the numbers in order.
         int sortDraws;
         int[] sortTotals, sortOrder;
+        public bool combos_find_matches;
+        Random rng = new Random();
 
         public Game(Form1 form, string name, int count, int max, int balls, int ballmax)
         {
@@ -234,6 +236,81 @@ namespace Lottery_C_Sharp
             write("matchestotals.txt", pairs.OrderByDescending(p => p.times).Select(p => p.line));
             write("matchesnumbers.txt", pairs.Select(p => p.line));
             MessageBox.Show(form, "The pairs are in matchestotals.txt (by totals) and matchesnumbers.txt (by numbers) in " + outputFolderGame);
+        }
+
+        // k distinct random numbers from 1 to max.
+        int[] pick(int k)
+        {
+            List<int> p = new List<int>();
+            while (p.Count < k)
+            {
+                int n = rng.Next(1, max + 1);
+                if (!p.Contains(n))
+                {
+                    p.Add(n);
+                }
+            }
+            return p.ToArray();
+        }
+
+        // Every combination of k numbers of the pool from index first on.
+        static IEnumerable<int[]> combine(int[] pool, int k, int first)
+        {
+            if (k == 0)
+            {
+                return new[] { new int[0] };
+            }
+            return Enumerable.Range(first, pool.Length - first).SelectMany(i => combine(pool, k - 1, i + 1).Select(c => new[] { pool[i] }.Concat(c).ToArray()));
+        }
+
+        // Writes the combinations of the pool whose total lies within the average total of the draws plus or
+        // minus one standard deviation and that never came as a draw, nearest the average first; returns how many.
+        int combos(IEnumerable<int> pool, string file)
+        {
+            double[] totals = nums.Select(d => (double)d.Sum()).ToArray();
+            double average = totals.Average(), deviation = Math.Sqrt(totals.Average(t => (t - average) * (t - average)));
+            HashSet<string> drawn = new HashSet<string>(nums.Select(d => string.Join(",", d.OrderBy(n => n))));
+            List<int[]> kept = combine(pool.OrderBy(n => n).ToArray(), count, 0)
+                .Where(c => Math.Abs(c.Sum() - average) <= deviation && !drawn.Contains(string.Join(",", c)))
+                .OrderBy(c => Math.Abs(c.Sum() - average)).ToList();
+            write(file, kept.Select(c => string.Join(",", c) + "\t" + c.Sum()));
+            combos_find_matches = kept.Count > 0;
+            if (!combos_find_matches)
+            {
+                MessageBox.Show(form, "No combinations found.");
+            }
+            return kept.Count;
+        }
+
+        // Pool: the numbers whose times drawn are nearest the average times drawn.
+        public int combos_2()
+        {
+            int[] times = tally(nums, max);
+            double average = (double)nums.Count * count / max;
+            return combos(Enumerable.Range(1, max).OrderBy(n => Math.Abs(times[n] - average)).Take(count + 3), "combos_averages.txt");
+        }
+
+        // Pool: the numbers longest since drawn, never drawn first.
+        public int combos_3()
+        {
+            return combos(Enumerable.Range(1, max).OrderByDescending(n => since(nums, n)).Take(count + 3), "combos_predict.txt");
+        }
+
+        public int combos_4()
+        {
+            return combos(pick(count + 3), "combos_random.txt");
+        }
+
+        // Pool: the numbers one above or below a number of the last draw, in range and not in it.
+        public int combos_5()
+        {
+            int[] last = nums[nums.Count - 1];
+            return combos(last.SelectMany(n => new[] { n - 1, n + 1 }).Where(n => n >= 1 && n <= max && !last.Contains(n)).Distinct(), "combos_offset.txt");
+        }
+
+        public void combos_all()
+        {
+            MessageBox.Show(form, "Combinations kept: average " + combos_2() + ", predict " + combos_3() + ", random " + combos_4() + ", offset " + combos_5() + ".");
         }
 
         public void open_input_file()

@@ -180,5 +180,73 @@ namespace Lottery_C_Sharp.Tests
             Assert.Equal(new[] { "1-2\t2", "1-3\t2", "1-4\t1" }, results(g, "matchesnumbers.txt").Take(3));
             Assert.Equal(27, results(g, "matchesnumbers.txt").Length);
         }
+
+        // Three Australian Powerball draws totalling 28, 224 and 126: average 126, standard deviation 80.02,
+        // so kept totals lie from 46 to 206. Drawn once: 1-7, 8, 10, 12, 18, 24, 26, 28, 29-35.
+        Aus_Powerball aus_powerball()
+        {
+            data("AusPowerball", "2024-01-02,1,2,3,4,5,6,7,1", "2024-01-09,29,30,31,32,33,34,35,2", "2024-01-16,8,10,12,18,24,26,28,3");
+            return new Aus_Powerball(form);
+        }
+
+        // The combinations written, each with its total last.
+        static int[][] combos(Game g, string file)
+        {
+            return results(g, file).Select(l => l.Split(',', '\t').Select(int.Parse).ToArray()).ToArray();
+        }
+
+        [Theory]
+        // Average 0.6 times drawn: the ten lowest drawn once; totals 46 to 52 kept.
+        [InlineData("Best Combinations (average)", "combos_averages.txt", 22, "1,2,3,4,5,6,7,8,10,12", "4,5,6,7,8,10,12,52")]
+        // Never drawn, lowest first.
+        [InlineData("Best Combinations (predict)", "combos_predict.txt", 120, "9,11,13,14,15,16,17,19,20,21", "14,15,16,17,19,20,21,122")]
+        // Next to the last draw 8,10,12,18,24,26,28.
+        [InlineData("Best Combinations (offset)", "combos_offset.txt", 120, "7,9,11,13,17,19,23,25,27,29", null)]
+        public void best_combinations_keep_the_pools_combinations_within_the_range(string option, string file, int kept, string pool, string nearest)
+        {
+            var g = aus_powerball();
+            Assert.Empty(run(g, option));
+            int[][] c = combos(g, file);
+            Assert.Equal(kept, c.Length);
+            Assert.Equal(pool, string.Join(",", c.SelectMany(x => x.Take(7)).Distinct().OrderBy(n => n)));
+            Assert.All(c, x => Assert.InRange(x[7], 46, 206));
+            Assert.Equal(c.Select(x => Math.Abs(x[7] - 126)).OrderBy(d => d), c.Select(x => Math.Abs(x[7] - 126)));
+            if (nearest != null)
+            {
+                Assert.Equal(nearest, string.Join(",", c[0]));
+            }
+        }
+
+        [Fact]
+        public void best_combinations_random_keeps_new_draws_of_ten_numbers_within_the_range()
+        {
+            var g = aus_powerball();
+            run(g, "Best Combinations (random)");
+            int[][] c = combos(g, "combos_random.txt");
+            Assert.True(g.combos_find_matches);
+            Assert.InRange(c.SelectMany(x => x.Take(7)).Distinct().Count(), 7, 10);
+            Assert.All(c, x => Assert.Equal(7, x.Take(7).Distinct().Count()));
+            Assert.All(c, x => Assert.InRange(x[7], 46, 206));
+            Assert.DoesNotContain("8,10,12,18,24,26,28\t126", results(g, "combos_random.txt"));
+        }
+
+        [Fact]
+        public void best_combinations_with_nothing_kept_say_so()
+        {
+            data("AusPowerball", "2024-01-02,1,2,3,4,5,6,7,1");
+            var g = new Aus_Powerball(form);
+            Assert.Equal(new[] { "No combinations found." }, run(g, "Best Combinations (offset)"));
+            Assert.False(g.combos_find_matches);
+            Assert.Empty(results(g, "combos_offset.txt"));
+        }
+
+        [Fact]
+        public void combinations_all_writes_the_four_files_and_shows_the_counts()
+        {
+            var g = aus_powerball();
+            string shown = run(g, "Combinations All").Single();
+            Assert.Matches("^Combinations kept: average 22, predict 120, random [0-9]+, offset 120.$", shown);
+            Assert.All(new[] { "combos_averages.txt", "combos_predict.txt", "combos_random.txt", "combos_offset.txt" }, f => Assert.NotEmpty(results(g, f)));
+        }
     }
 }
