@@ -28,6 +28,11 @@ namespace Lottery_C_Sharp
         int[] sortTotals, sortOrder;
         public bool combos_find_matches;
         Random rng = new Random();
+        // Check Matches History: the numbers and gameballs entered, null when none.
+        int[] checkNums;
+        // Random Numbers Analysis: the sizes do_options runs, the last run's count of each number and their order.
+        public int[] rng_range;
+        int[] rngTimes, rngOrder;
 
         public Game(Form1 form, string name, int count, int max, int balls, int ballmax)
         {
@@ -138,6 +143,11 @@ namespace Lottery_C_Sharp
             return draws.Count - 1 - draws.FindLastIndex(d => d.Contains(n));
         }
 
+        static string percent(int times, int draws)
+        {
+            return (100.0 * times / draws).ToString("0.00");
+        }
+
         string show(int d)
         {
             return days[d] + "   " + string.Join(", ", nums[d]) + (balls > 0 ? "   " + string.Join(", ", xballs[d]) : "");
@@ -199,7 +209,7 @@ namespace Lottery_C_Sharp
         {
             int[] times = tally(draws, top);
             string heading = name + " " + what + " in " + draws.Count + " draws: number, times drawn, percent of draws, draws since last drawn (- = never)";
-            write(file, new[] { heading }.Concat(Enumerable.Range(1, top).Select(n => n + "\t" + times[n] + "\t" + (100.0 * times[n] / draws.Count).ToString("0.00") + "\t" + (times[n] == 0 ? "-" : since(draws, n).ToString()))));
+            write(file, new[] { heading }.Concat(Enumerable.Range(1, top).Select(n => n + "\t" + times[n] + "\t" + percent(times[n], draws.Count) + "\t" + (times[n] == 0 ? "-" : since(draws, n).ToString()))));
         }
 
         public void analysisnumsrank(bool sort)
@@ -311,6 +321,61 @@ namespace Lottery_C_Sharp
         public void combos_all()
         {
             MessageBox.Show(form, "Combinations kept: average " + combos_2() + ", predict " + combos_3() + ", random " + combos_4() + ", offset " + combos_5() + ".");
+        }
+
+        public void check_matches()
+        {
+            string line;
+            int[] n = entry("Check Matches", false, out line);
+            if (n != null)
+            {
+                int[] m = nums.Last().Intersect(n.Take(count)).ToArray(), b = xballs.Last().Intersect(n.Skip(count)).ToArray();
+                MessageBox.Show(form, "Last draw: " + show(nums.Count - 1) + "\r\n\r\nNumbers matched: " + m.Length + " (" + string.Join(", ", m) + ")"
+                    + (balls > 0 ? "\r\nGameballs matched: " + b.Length + " (" + string.Join(", ", b) + ")" : ""));
+            }
+        }
+
+        public void check_matches_history()
+        {
+            string line;
+            checkNums = entry("Check Matches History", false, out line);
+        }
+
+        public void check_matches_history_output()
+        {
+            if (checkNums == null)
+            {
+                write("checkmatcheshistory.txt", new[] { "No numbers were entered." });
+                return;
+            }
+            int[] m = nums.Select(d => d.Intersect(checkNums.Take(count)).Count()).ToArray(), b = xballs.Select(d => d.Intersect(checkNums.Skip(count)).Count()).ToArray();
+            write("checkmatcheshistory.txt", new[] { "Numbers checked: " + string.Join(",", checkNums) }
+                .Concat(Enumerable.Range(0, nums.Count).Reverse().Where(d => m[d] + b[d] > 0).Select(d => days[d] + "\t" + m[d] + "\t" + b[d]))
+                .Concat(Enumerable.Range(0, count + 1).Reverse().Select(k => k + " numbers matched in " + m.Count(x => x == k) + " draws")));
+        }
+
+        public void random_generator(int n)
+        {
+            rngTimes = tally(Enumerable.Range(0, n).Select(i => pick(count)), max);
+        }
+
+        public void random_generator_sort(int n)
+        {
+            rngOrder = most(rngTimes);
+        }
+
+        public void random_generator_output(int n)
+        {
+            File.AppendAllLines(outputFolderGame + "randomnumbers.txt", new[] { name + ": " + n + " random draws: number, count, percent of draws" }
+                .Concat(rngOrder.Select(x => x + "\t" + rngTimes[x] + "\t" + percent(rngTimes[x], n))));
+        }
+
+        public void random_analyze2()
+        {
+            random_generator(nums.Count);
+            int[] times = tally(nums, max);
+            write("randomanalyze.txt", Enumerable.Range(1, max).Select(x => x + "\t" + times[x] + "\t" + rngTimes[x] + "\t" + (times[x] - rngTimes[x])));
+            MessageBox.Show(form, "The analysis is in " + outputFolderGame + "randomanalyze.txt");
         }
 
         public void open_input_file()

@@ -248,5 +248,69 @@ namespace Lottery_C_Sharp.Tests
             Assert.Matches("^Combinations kept: average 22, predict 120, random [0-9]+, offset 120.$", shown);
             Assert.All(new[] { "combos_averages.txt", "combos_predict.txt", "combos_random.txt", "combos_offset.txt" }, f => Assert.NotEmpty(results(g, f)));
         }
+
+        [Fact]
+        public void check_matches_names_the_numbers_of_the_last_draw_matched()
+        {
+            var g = powerball();
+            const string last = "Last draw: 2024-01-09   1, 8, 9, 10, 11   2\r\n\r\n";
+            Assert.Equal(new[] { last + "Numbers matched: 5 (1, 8, 9, 10, 11)\r\nGameballs matched: 1 (2)" }, run(g, "Check Matches", "11,10,9,8,1,2"));
+            Assert.Equal(new[] { last + "Numbers matched: 2 (1, 9)\r\nGameballs matched: 0 ()" }, run(g, "Check Matches", "9, 2,3,50,1,5"));
+        }
+
+        [Fact]
+        public void check_matches_refuses_a_wrong_count_or_a_number_out_of_range()
+        {
+            var g = powerball();
+            foreach (string answer in new[] { "1,2,3,4,2", "1,2,3,4,70,2", "1,2,3,4,5,0", "2024-01-12,1,2,3,4,5,2" })
+            {
+                Assert.Equal(new[] { "This is not a valid entry: " + answer }, run(g, "Check Matches", answer));
+            }
+        }
+
+        [Fact]
+        public void check_matches_history_lists_the_draws_matched_and_sums_them_by_count()
+        {
+            var g = powerball();
+            run(g, "Check Matches History", "1,2,3,50,60,2");
+            Assert.Equal(new[] { "Numbers checked: 1,2,3,50,60,2", "2024-01-09\t1\t1", "2024-01-05\t3\t1", "2024-01-02\t3\t0",
+                "5 numbers matched in 0 draws", "4 numbers matched in 0 draws", "3 numbers matched in 2 draws",
+                "2 numbers matched in 0 draws", "1 numbers matched in 1 draws", "0 numbers matched in 0 draws" }, results(g, "checkmatcheshistory.txt"));
+            run(g, "Check Matches History", "");
+            Assert.Equal(new[] { "No numbers were entered." }, results(g, "checkmatcheshistory.txt"));
+        }
+
+        [Fact]
+        public void random_numbers_analysis_counts_eight_sizes_of_random_draws_without_a_data_file()
+        {
+            data("Powerball");
+            var g = new Powerball(form);
+            Assert.False(g.inputfilefound);
+            run(g, "Random Numbers Analysis");
+            string[] lines = results(g, "randomnumbers.txt");
+            Assert.Equal(1 + 8 * 70, lines.Length);
+            int[] sizes = { 2000, 10000, 50000, 100000, 250000, 500000, 750000, 1000000 };
+            for (int i = 0; i < 8; i++)
+            {
+                string[] section = lines.Skip(1 + 70 * i).Take(70).ToArray();
+                Assert.Equal("Powerball: " + sizes[i] + " random draws: number, count, percent of draws", section[0]);
+                int[][] rows = section.Skip(1).Select(l => l.Split('\t').Take(2).Select(int.Parse).ToArray()).ToArray();
+                Assert.Equal(Enumerable.Range(1, 69), rows.Select(r => r[0]).OrderBy(n => n));
+                Assert.Equal(sizes[i] * 5, rows.Sum(r => r[1]));
+                Assert.Equal(rows.Select(r => r[1]).OrderByDescending(n => n), rows.Select(r => r[1]));
+            }
+        }
+
+        [Fact]
+        public void random_numbers_analysis_2_compares_times_drawn_with_as_many_random_draws()
+        {
+            var g = powerball();
+            Assert.Equal(new[] { "The analysis is in " + g.outputFolderGame + "randomanalyze.txt" }, run(g, "Random Numbers Analysis 2"));
+            int[][] rows = results(g, "randomanalyze.txt").Select(l => l.Split('\t').Select(int.Parse).ToArray()).ToArray();
+            Assert.Equal(Enumerable.Range(1, 69), rows.Select(r => r[0]));
+            Assert.Equal(new[] { 3, 2, 2, 1 }, rows.Take(4).Select(r => r[1]));
+            Assert.Equal(15, rows.Sum(r => r[2]));
+            Assert.All(rows, r => Assert.Equal(r[1] - r[2], r[3]));
+        }
     }
 }
