@@ -233,7 +233,7 @@ namespace Lottery_C_Sharp
             {
                 foreach (int a in d)
                 {
-                    foreach (int b in d.Where(b => b > a))
+                    foreach (int b in d.Where(x => x > a))
                     {
                         together[a, b]++;
                     }
@@ -314,7 +314,7 @@ namespace Lottery_C_Sharp
         // Pool: the numbers one above or below a number of the last draw, in range and not in it.
         public int combos_5()
         {
-            int[] last = nums[nums.Count - 1];
+            int[] last = nums.Last();
             return combos(last.SelectMany(n => new[] { n - 1, n + 1 }).Where(n => n >= 1 && n <= max && !last.Contains(n)).Distinct(), "combos_offset.txt");
         }
 
