@@ -14,34 +14,34 @@ namespace Lottery_C_Sharp
         // start routines
         // ------------------------------------------------------------
 
-        public void do_options(string game, string option, string option2, string outputFolder, dynamic g)
+        public void do_options(string game, string option, string action, string outputFolder, dynamic g)
         {
-            // Dispatches one menu choice. option picks the analysis and option2 picks the action,
+            // Dispatches one menu choice. option picks the analysis and action what to do with it,
             // compared as exact strings. "Run the option" runs it, "Open the last results" opens
-            // its output in Notepad, and any other option2 value opens the results folder. g is
+            // its output in Notepad, and any other action value opens the results folder. g is
             // dynamic, so every member used on it is bound only at run time, and a misspelt name
             // fails only when that branch runs.
-            int r_num;
+            int draws;
 
             if (option == "Find Sorted Totals")
             {
-                // "Run the option" needs both an input file and the matching option2. If no input
+                // "Run the option" needs both an input file and the matching action. If no input
                 // file was found, the choice falls into the else branch. There a run request ends
                 // up opening the results folder instead of running.
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     // A return value of -1 means validation failed, and nothing is sorted or
                     // written.
-                    r_num = g.sort_input_validate();
-                    if (r_num != -1)
+                    draws = g.sort_input_validate();
+                    if (draws != -1)
                     {
-                        g.sort(r_num);
+                        g.sort(draws);
                         g.outputsort();
                     }
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         // outputFolder is joined by plain concatenation, so it must already end
                         // with a path separator.
@@ -66,7 +66,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Dates, Draws, and Numbers")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     // This option has no "last results" file, so that request only shows a message
                     // pointing to "Run the option".
@@ -74,7 +74,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         MessageBox.Show("Select the option 'Run the option'.");
                     }
@@ -86,13 +86,13 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Update Numbers")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.update();
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         MessageBox.Show("Select the option 'Run the option'.");
                     }
@@ -104,7 +104,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Numbers Analysis")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.analysisnums();
                     // After a run, the results file is opened without checking that it exists,
@@ -114,7 +114,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "numbersanalysis.txt";
                         if (File.Exists(file))
@@ -146,7 +146,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (g.inputfilefound && option2 == "Run the option")
+                    if (g.inputfilefound && action == "Run the option")
                     {
                         g.analysisxball();
                         string file = outputFolder + "gameballanalysis.txt";
@@ -154,7 +154,7 @@ namespace Lottery_C_Sharp
                     }
                     else
                     {
-                        if (option2 == "Open the last results")
+                        if (action == "Open the last results")
                         {
                             string file = outputFolder + "gameballanalysis.txt";
                             if (File.Exists(file))
@@ -179,7 +179,7 @@ namespace Lottery_C_Sharp
                 // Numbers Ranks always asks for sorted output, since this flag is fixed at true.
                 bool sort = true;
 
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.analysisnumsrank(sort);
                     string file = outputFolder + "numbersranks.txt";
@@ -187,7 +187,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "numbersranks.txt";
                         if (File.Exists(file))
@@ -208,7 +208,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Numbers Ranks Averages")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.analysisnumsrankavg();
                     string file = outputFolder + "numbersranksaverages.txt";
@@ -216,7 +216,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "numbersranksaverages.txt";
                         if (File.Exists(file))
@@ -237,13 +237,13 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Matching Combinations")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.matches();
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         // Matching Combinations writes two result files. YES opens the one sorted
                         // by totals, and NO opens the one sorted by numbers.
@@ -282,7 +282,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Best Combinations (average)")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.combos_2();
                     // Notepad opens only when the combination run reports that it found matches.
@@ -295,7 +295,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "combos_averages.txt";
                         if (File.Exists(file))
@@ -316,7 +316,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Best Combinations (predict)")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.combos_3();
                     // The same combos_find_matches flag is checked after combos_3. Its value
@@ -329,7 +329,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "combos_predict.txt";
                         if (File.Exists(file))
@@ -350,7 +350,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Best Combinations (random)")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.combos_4();
                     if (g.combos_find_matches == true)
@@ -361,7 +361,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "combos_random.txt";
                         if (File.Exists(file))
@@ -382,7 +382,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Best Combinations (offset)")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.combos_5();
                     if (g.combos_find_matches == true)
@@ -393,7 +393,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "combos_offset.txt";
                         if (File.Exists(file))
@@ -414,14 +414,14 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Combinations All")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     // This option has no results file of its own to reopen.
                     g.combos_all();
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         MessageBox.Show("There is no last results for this option.");
                     }
@@ -433,13 +433,13 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Check Matches")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     g.check_matches();
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         MessageBox.Show("Select the option 'Run the option'.");
                     }
@@ -451,7 +451,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Check Matches History")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     // The history must be computed before it is written out, and the output file
                     // is then opened.
@@ -463,7 +463,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "checkmatcheshistory.txt";
                         if (File.Exists(file))
@@ -489,7 +489,7 @@ namespace Lottery_C_Sharp
 
                 // Unlike the other options, this run does not check g.inputfilefound, so it goes
                 // ahead even when no input file was found.
-                if (option2 == "Run the option")
+                if (action == "Run the option")
                 {
 
                     // Writing a blank line here truncates randomnumbers.txt before the eight runs.
@@ -515,7 +515,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         if (File.Exists(file))
                         {
@@ -537,7 +537,7 @@ namespace Lottery_C_Sharp
             }
             else if (option == "Random Numbers Analysis 2")
             {
-                if (g.inputfilefound && option2 == "Run the option")
+                if (g.inputfilefound && action == "Run the option")
                 {
                     // Unlike the other runs, this one does not open its results afterwards.
                     // randomanalyze.txt is opened only from "Open the last results".
@@ -545,7 +545,7 @@ namespace Lottery_C_Sharp
                 }
                 else
                 {
-                    if (option2 == "Open the last results")
+                    if (action == "Open the last results")
                     {
                         string file = outputFolder + "randomanalyze.txt";
                         if (File.Exists(file))
@@ -567,7 +567,7 @@ namespace Lottery_C_Sharp
 
             else if (option == "Open Input File")
             {
-                // This is the only option that ignores option2 and g.inputfilefound.
+                // This is the only option that ignores action and g.inputfilefound.
                 g.open_input_file();
             }
         }

@@ -17,7 +17,7 @@ namespace Lottery_C_Sharp
 
 		/// <summary>
 		/// Runs the analysis chosen in comboBox2 for the game named in comboBox1, passing the
-		/// prize-share text from comboBox4. Does nothing beyond the message when either required
+		/// action from comboBox4. Does nothing beyond the message when either required
 		/// selection is missing.
 		/// </summary>
 		private void button1_Click_1(object sender, EventArgs e)
@@ -25,8 +25,8 @@ namespace Lottery_C_Sharp
 			// The game is matched by its exact displayed text, so a renamed combo item silently
 			// matches no branch and nothing runs.
 			string game = this.comboBox1.Text;
-			string options = this.comboBox2.Text;
-			string prizeShare = this.comboBox4.Text;
+			string option = this.comboBox2.Text;
+			string action = this.comboBox4.Text;
 
 			// Test if no game or option have been selected.
 			if (comboBox1.SelectedItem == null || comboBox2.SelectedItem == null)
@@ -41,55 +41,55 @@ namespace Lottery_C_Sharp
 				// same do_options call; outputFolderGame is resolved only at run time, and a class
 				// without it throws then.
 				dynamic crunchC = new Powerball(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 				return;
 			}
 
 			if (game == "USA Mega Millions")
 			{
 				dynamic crunchC = new Megamillions(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 				return;
 			}
 
 			if (game == "USA Lucky For Life")
 			{
 				dynamic crunchC = new LuckyForLife(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 				return;
 			}
 
 			if (game == "Australian Powerball")
 			{
 				dynamic crunchC = new Aus_Powerball(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 				return;
 			}
 
 			if (game == "Australian Oz Lotto")
 			{
 				dynamic crunchC = new OzLotto(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 				return;
 			}
 			if (game == "EuroMillions")
 			{
 				dynamic crunchC = new EuroMillions(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 				return;
 			}
 
 			if (game == "EuroJackpot")
 			{
 				dynamic crunchC = new EuroJackpot(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 				return;
 			}
 			// This last branch has no return of its own because the method returns right after it
@@ -97,8 +97,8 @@ namespace Lottery_C_Sharp
 			if (game == "Brazilian Mega Sena")
 			{
 				dynamic crunchC = new MegaSena(this);
-				string output_folderGame = crunchC.outputFolderGame;
-				do_options(game, options, prizeShare, output_folderGame, crunchC);
+				string outputFolder = crunchC.outputFolderGame;
+				do_options(game, option, action, outputFolder, crunchC);
 			}
 			return;
 		}
