@@ -500,11 +500,10 @@ namespace Lottery_C_Sharp
                     text_file.Close();
 
                     // These eight sample sizes drive the loop below, one random run per size, from
-                    // 2000 up to 1000000. The loop bound 7 must stay equal to the array length
-                    // minus one, or entries are skipped or indexing throws.
+                    // 2000 up to 1000000.
                     g.rng_range = new int[8] { 2000, 10000, 50000, 100000, 250000, 500000, 750000, 1000000 };
 
-                    for (int i = 0; i <= 7; i++)
+                    for (int i = 0; i < g.rng_range.Length; i++)
                     {
                         g.random_generator(g.rng_range[i]);
                         g.random_generator_sort(g.rng_range[i]);
